@@ -66,26 +66,7 @@ namespace BWcalculator
             txtNetworkBandwidth.Text = TxtNetworkdBandwdth + " Mbit/s";
             txtTotalBandwidth.Text = TxtFullBandwdth + " Mbit/s";
 
-            string strStorage = "";
-
-            // Storage is counted in MB and scaled in steps of 1000: 151200 becomes "151.20 GB",
-            // and 2500000 becomes "2.50 TB".
-            if (StorageSize > 1000000)
-            {
-                StorageSize = StorageSize / 1000000;
-                strStorage = " TB";
-            }
-            else if (StorageSize > 1000)
-            {
-                StorageSize = StorageSize / 1000;
-                strStorage = " GB";
-            }
-            else
-            {
-                strStorage = " MB";
-            }
-
-            txtStorage.Text = StorageSize.ToString("N2") + strStorage;
+            txtStorage.Text = StorageText(StorageSize);
         }
 
         /// <summary>
@@ -96,10 +77,17 @@ namespace BWcalculator
         {
             bandwidthDBManager.setStorage();
 
-            float StorageSize = bandwidthDBManager.getStorageSize();
+            txtStorage.Text = StorageText(bandwidthDBManager.getStorageSize());
+        }
 
+        /// <summary>
+        /// Storage is counted in MB and scaled in steps of 1000: 151200 becomes "151.20 GB", and
+        /// 2500000 becomes "2.50 TB".
+        /// </summary>
+        public static string StorageText(float StorageSize)
+        {
             string strStorage = "";
-                        
+
             if (StorageSize > 1000000)
             {
                 StorageSize = StorageSize / 1000000;
@@ -115,7 +103,7 @@ namespace BWcalculator
                 strStorage = " MB";
             }
 
-            txtStorage.Text = StorageSize.ToString("N2") + strStorage;
+            return StorageSize.ToString("N2") + strStorage;
         }
 
     }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Xml.Linq;
 using System.Windows;
+using Microsoft.Win32;
 
 #pragma warning disable 1591
 
@@ -107,13 +108,38 @@ namespace BWcalculator
             Language = (String.Compare(loadedLang, "") != 0 ? loadedLang : "English");
         }
 
+        /// <summary>
+        /// The chosen language is kept for the user under HKEY_CURRENT_USER.
+        /// </summary>
+        private const string registryKeyPath = @"Software\BWcalculator";
+        private const string registryValueName = "Language";
+
         public static void SaveLang(string lang)
         {
+            // Runs inside the Language setter before the file is loaded, so a registry failure
+            // only loses the saved choice.
+            try
+            {
+                using (RegistryKey key = Registry.CurrentUser.CreateSubKey(registryKeyPath))
+                    key.SetValue(registryValueName, lang);
+            }
+            catch (Exception e)
+            {
+                Debug.WriteLine("[Lang] : " + e.ToString());
+            }
         }
 
+        /// <summary>
+        /// Returns "" when no language was saved.
+        /// </summary>
         public static string LoadLang()
         {
-            return "";
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(registryKeyPath))
+            {
+                if (key == null)
+                    return "";
+                return key.GetValue(registryValueName, "").ToString();
+            }
         }
 
         /// <summary>

@@ -44,6 +44,15 @@ namespace BWcalculator
 
         public void LocalizeSetting()
         {
+            PCRECOMMENDATION.Text = MultilingualOperation.GetTransText("PC RECOMMENDATION");
+            PCRecommendation.Text = "NET-i ware " + MultilingualOperation.GetTransText("PC Recommendation");
+            SSMRS_PCRecommendation.Text = "SSM-RS10/20 " + MultilingualOperation.GetTransText("PC Recommendation");
+            NetiviewerPCRecommandation.Text = "SSM " + MultilingualOperation.GetTransText("PC Recommendation");
+            NetworkAdapter.Text = MultilingualOperation.GetTransText("Network Adapter");
+            SSMRS_NetworkAdapter.Text = MultilingualOperation.GetTransText("Network Adapter");
+            NetworkAdapter2.Text = MultilingualOperation.GetTransText("Network Adapter");
+            btnPrint.Content = MultilingualOperation.GetTransText("Print");
+            btnScreenCapture.Content = MultilingualOperation.GetTransText("Save PDF");
         }
 
         /// <summary>

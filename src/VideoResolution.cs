@@ -2,6 +2,51 @@ using System.Collections.Generic;
 
 namespace BWcalculator
 {
+    public enum VideoComplexity
+    {
+        HIGH,
+        MEDIUM,
+        LOW
+    }
+
+    /// <summary>
+    /// The member names are shown as codec labels through ChangeH264NameForCodec.
+    /// </summary>
+    public enum VideoCodec
+    {
+        H264,
+        MJPEG,
+        MPEG4,
+        UNKNOWN
+    }
+
+    /// <summary>
+    /// The values 0 to 4 index VideoFrameRateInfo.Comp in the order getCompression uses.
+    /// </summary>
+    public enum VideoCompression
+    {
+        Best,
+        Comp5,
+        Comp10,
+        Comp15,
+        Worst
+    }
+
+    public enum VideoBitrateType
+    {
+        VBR,
+        CBR
+    }
+
+    /// <summary>
+    /// CBR limits in kbps.
+    /// </summary>
+    public struct BitrateRange
+    {
+        public int min;
+        public int max;
+    }
+
     /// <summary>
     /// Value type. As a dictionary key, two instances with the same width and height count as the
     /// same key.

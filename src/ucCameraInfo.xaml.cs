@@ -2243,22 +2243,20 @@ namespace BWcalculator
         private void EventRecording_MouseUp(object sender, MouseButtonEventArgs e)
         {
             //값 수정
+            SaveEventRecording(sender as ucRecordingItem);
             SaveEventRecordingData();
             BandwidthDataSetting((int)Streamming.NA);
         }
 
         /// <summary>
         /// While the left button is held, the hour under the pointer takes the mode of the checked
-        /// toggle button. Its state is stored before it is changed, so the table holds the previous
-        /// state until the next move or mouse-up saves it again.
+        /// toggle button, and its new state is stored in the table.
         /// </summary>
         private void EventRecording_MouseMove(object sender, MouseEventArgs e)
         {
             ucRecordingItem item = sender as ucRecordingItem;
             if (e.LeftButton == MouseButtonState.Pressed)
             {
-                //값 수정
-                SaveEventRecording(item);
                 if (continousButton.IsChecked == true)
                 {
                     item.RecordingUIstate = (int)UISTATE.Coninuous;
@@ -2271,6 +2269,8 @@ namespace BWcalculator
                 {
                     item.RecordingUIstate = (int)UISTATE.No;
                 }
+                //값 수정
+                SaveEventRecording(item);
             }
 
             SaveEventRecordingData();
@@ -2362,11 +2362,10 @@ namespace BWcalculator
             LangStreaming02.Text = MultilingualOperation.GetTransText("Streaming") + "02";
             LangStreaming03.Text = MultilingualOperation.GetTransText("Streaming") + "03";
 
-            // Content is assigned by string here, so each button shows the translated text given
-            // in this method regardless of the default label in the markup.
-            eventButton.Content = MultilingualOperation.GetTransText("No Recording");
+            // Each mode button shows the translated name of the mode it paints.
+            eventButton.Content = MultilingualOperation.GetTransText("Event Recording");
             continousButton.Content = MultilingualOperation.GetTransText("Continuous");
-            noRecordingButton.Content = MultilingualOperation.GetTransText("Event Recording");
+            noRecordingButton.Content = MultilingualOperation.GetTransText("No Recording");
             TEXTEventFrequency.Text = MultilingualOperation.GetTransText("Event Frequency");
         }
         }
