@@ -28,14 +28,14 @@ namespace BWcalculator.Tests
                 if (type == "_")
                     continue;
                 BandwidthBaseInfo model = repository.GetBandwidthModelInfo(type);
+                // These types default to the seventh frame rate.
+                int least = type.Contains("6004") || type.Contains("5000S") ? 7 : 1;
                 foreach (VideoComplexity complexity in new[] { VideoComplexity.HIGH, VideoComplexity.MEDIUM, VideoComplexity.LOW })
                 {
                     foreach (VideoCodec codec in new[] { VideoCodec.H264, VideoCodec.MJPEG })
                     {
                         foreach (VideoResolutionInfo resolution in model.ComplexList[complexity].CodecList[codec].ResolutionList.Values)
                         {
-                            // These types default to the seventh frame rate.
-                            int least = type.Contains("6004") || type.Contains("5000S") ? 7 : 1;
                             Assert.True(resolution.FrameRateList.Count >= least, type + " " + codec + " " + resolution.Resolution);
                         }
                     }
