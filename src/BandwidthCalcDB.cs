@@ -62,8 +62,10 @@ namespace BWcalculator
             var srcFile = new FileInfo(srcPath);
 
              // Overwrites the copy at OrgFilename with the working database; the true argument
-             // allows replacing an existing file.
-             srcFile.CopyTo(OrgFilename, true);
+             // allows replacing an existing file. Started from its own folder, both name one file
+             // and there is nothing to copy.
+             if (!string.Equals(srcFile.FullName, System.IO.Path.GetFullPath(OrgFilename), StringComparison.OrdinalIgnoreCase))
+                 srcFile.CopyTo(OrgFilename, true);
         }
 
 
@@ -366,8 +368,9 @@ namespace BWcalculator
         /// <param name="floatIndexList">float으로 변환해야 하는 index값</param>
         public void InsertTable(List<Object> list, string query, List<int> floatIndexList)
         {
-            // Parameters are not cleared first, so any left from an earlier command stay in front
-            // of the new ones. Values bind by position: index i gets list[i].
+            // Parameters left from an earlier command are cleared first. Values bind by position:
+            // index i gets list[i].
+            SQLite3Cmd.Parameters.Clear();
             SQLite3Cmd.CommandText = query;
 
             for (int i = 0; i < list.Count; i++)

@@ -23,7 +23,8 @@ namespace BWcalculator
 
         /// <summary>
         /// Any exception ends loading and is only traced. Rows read before the failure stay, so the
-        /// repository may be partly filled or empty.
+        /// repository may be partly filled or empty. The reader and the connection are closed
+        /// either way.
         /// </summary>
         private void LoadBandwindInfo(string BandwidthBaseInfoDB)
         {
@@ -32,11 +33,11 @@ namespace BWcalculator
             {
                 // |DataDirectory| is replaced by the application data directory, so the file name
                 // is resolved against it.
-                SQLiteConnection sqlite_conn = new SQLiteConnection("Data Source=|DataDirectory|" + BandwidthBaseInfoDB);
+                using SQLiteConnection sqlite_conn = new SQLiteConnection("Data Source=|DataDirectory|" + BandwidthBaseInfoDB);
                 sqlite_conn.Open();
-                SQLiteCommand command = new SQLiteCommand(sqlite_conn);
+                using SQLiteCommand command = new SQLiteCommand(sqlite_conn);
                 command.CommandText = "SELECT * FROM tblBandWidth";
-                SQLiteDataReader reader = command.ExecuteReader();
+                using SQLiteDataReader reader = command.ExecuteReader();
                 while (reader.Read())
                 {
                     string category = reader.GetString(reader.GetOrdinal("ModelCategory"));

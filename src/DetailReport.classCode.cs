@@ -158,8 +158,17 @@ namespace BWcalculator
                 System.Windows.Forms.Application.StartupPath, @"~temp.pdf");
 
             // The PDF is written before the print dialog opens. It is removed only on Cancel;
-            // otherwise it stays in the startup folder and the next print overwrites it.
-            SavePDFFile(path);
+            // otherwise it stays in the startup folder and the next print overwrites it. An error
+            // while writing it is shown, and nothing is printed.
+            try
+            {
+                SavePDFFile(path);
+            }
+            catch (Exception err)
+            {
+                System.Windows.MessageBox.Show(MultilingualOperation.GetTransText("File Open Error ") + err.Message);
+                return;
+            }
 
             System.Windows.Forms.PrintDialog PD = new System.Windows.Forms.PrintDialog();
             try
@@ -168,12 +177,12 @@ namespace BWcalculator
                 if (DR == System.Windows.Forms.DialogResult.OK)
                 {
                     ProcessStartInfo info = new ProcessStartInfo(path);
-                    Process p = new Process();
+                    using Process p = new Process();
                     p.StartInfo.CreateNoWindow = true;
-                    // The "print" verb hands the file to whichever program the shell has
-                    // registered for PDF, with the chosen printer name as its argument.
-                    p.StartInfo.Verb = "print";
-                    p.StartInfo.Arguments = PD.PrinterSettings.PrinterName;
+                    // The "printto" verb hands the file to whichever program the shell has
+                    // registered for PDF, with the chosen printer name, quoted, as its argument.
+                    p.StartInfo.Verb = "printto";
+                    p.StartInfo.Arguments = "\"" + PD.PrinterSettings.PrinterName + "\"";
                     p.StartInfo.FileName = path;
                     p.StartInfo.WindowStyle = ProcessWindowStyle.Normal;
                     p.Start();
@@ -358,8 +367,10 @@ namespace BWcalculator
             // On A4, the left and right margins are 0 and the top and bottom margins are 20
             // points.
             document.SetMargins(0f, 0f, 20, 20);
-            // PdfWriter takes the FileStream and closes it when document.Close runs.
-            iTextSharp.text.pdf.PdfWriter.GetInstance(document, new FileStream(fileName, FileMode.Create));
+            // PdfWriter takes the FileStream and closes it when document.Close runs; on an error
+            // before that, the stream is closed when this method is left.
+            using FileStream stream = new FileStream(fileName, FileMode.Create);
+            iTextSharp.text.pdf.PdfWriter.GetInstance(document, stream);
             document.Open();
 
             PdfPTable table = new PdfPTable(1);
@@ -373,7 +384,7 @@ namespace BWcalculator
             textCell.HorizontalAlignment = 1; //0=Left, 1=Centre, 2=Right
 
             /* 가운데 먹이고, Table Border Color를 White로 해서 보이지 않게 함 */
-            textCell.VerticalAlignment = 1;
+            textCell.VerticalAlignment = 5;
             textCell.BorderColor = BaseColor.WHITE;
             // Border flags add up: TOP 1 + LEFT 4 + RIGHT 8 = 13, so every side but the bottom is
             // drawn, and the white colour hides those sides on the page.

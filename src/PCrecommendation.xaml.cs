@@ -124,9 +124,16 @@ namespace BWcalculator
             // The temporary file has a fixed name in the startup folder, so each print overwrites
             // the last one.
             String temp_path = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath + "\\~tempPCRecommendation.pdf");
-            // This export runs outside the try, so an error here reaches the caller before any
-            // dialog is shown.
-            SavePDFFile(temp_path);
+            // An error in this export is shown before any dialog, and nothing is printed.
+            try
+            {
+                SavePDFFile(temp_path);
+            }
+            catch (Exception ex)
+            {
+                System.Windows.MessageBox.Show(MultilingualOperation.GetTransText("File Open Error : ") + ex.Message);
+                return;
+            }
 
             System.Windows.Forms.PrintDialog dlg = new System.Windows.Forms.PrintDialog();
             try
@@ -135,13 +142,13 @@ namespace BWcalculator
 
                 if (userResult == System.Windows.Forms.DialogResult.OK)
                 {
-                    // Printing goes through the shell "print" verb of whatever program is
-                    // registered for .pdf. The printer name is passed only as an argument.
+                    // Printing goes through the shell "printto" verb of whatever program is
+                    // registered for .pdf, with the chosen printer name, quoted, as its argument.
                     ProcessStartInfo info = new ProcessStartInfo(temp_path);
-                    Process p = new Process();
+                    using Process p = new Process();
                     p.StartInfo.CreateNoWindow = true;
-                    p.StartInfo.Verb = "print";
-                    p.StartInfo.Arguments = dlg.PrinterSettings.PrinterName;
+                    p.StartInfo.Verb = "printto";
+                    p.StartInfo.Arguments = "\"" + dlg.PrinterSettings.PrinterName + "\"";
                     p.StartInfo.FileName = temp_path;
                     p.StartInfo.WindowStyle = ProcessWindowStyle.Normal;
                     p.Start();
@@ -291,14 +298,14 @@ namespace BWcalculator
             String fntFile;
             // Resets to the folder first, so repeated calls do not append the file name twice.
             fontpath = @"C:\Windows\Fonts\";
-            Microsoft.Win32.RegistryKey objRegistryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\Windows NT\CurrentVersion\Fonts");
+            using Microsoft.Win32.RegistryKey objRegistryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\Windows NT\CurrentVersion\Fonts");
             fntFile = "MALGUN";
             fontpath += fntFile + ".TTF";
         }
 
         /// <summary>
         /// The stream passed to PdfWriter is closed by NewDoc.Close(). If an exception occurs
-        /// before that, the file stays open until the stream is finalised.
+        /// before that, it is closed when this method is left.
         /// </summary>
         private void SavePDFFile(string fileName)
         {
@@ -310,7 +317,8 @@ namespace BWcalculator
             NewDoc.SetPageSize(iTextSharp.text.PageSize.A4);
             NewDoc.SetMargins(0, 0, 20, 20);
 
-            iTextSharp.text.pdf.PdfWriter.GetInstance(NewDoc, new FileStream(fileName, FileMode.Create));
+            using FileStream stream = new FileStream(fileName, FileMode.Create);
+            iTextSharp.text.pdf.PdfWriter.GetInstance(NewDoc, stream);
             NewDoc.Open();
 
             // Title
@@ -327,7 +335,7 @@ namespace BWcalculator
                                     + MultilingualOperation.GetTransText("Bandwidth Calculator") + "-" + MultilingualOperation.GetTransText("PC RECOMMENDATION"), TitlefontSize)));
             
             TitleCell.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
-            TitleCell.VerticalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
+            TitleCell.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
             TitleCell.BorderColor = iTextSharp.text.BaseColor.WHITE;
             // The drawn sides are white, so on a white page the title has no visible frame.
             TitleCell.Border = iTextSharp.text.Rectangle.TOP_BORDER | iTextSharp.text.Rectangle.LEFT_BORDER | iTextSharp.text.Rectangle.RIGHT_BORDER;

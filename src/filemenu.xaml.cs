@@ -57,12 +57,13 @@ namespace BWcalculator
             // Navigation and editing keys pass through so the user can still move, delete and
             // confirm at the limit.
             if (e.Key != Key.End && e.Key != Key.Home && e.Key != Key.LeftShift && e.Key != Key.Back && e.Key != Key.Delete
-                && e.Key != Key.Left && e.Key != Key.Up && e.Key != Key.Down && e.Key != Key.Return && e.Key != Key.Right)
+                && e.Key != Key.Left && e.Key != Key.Up && e.Key != Key.Down && e.Key != Key.Return && e.Key != Key.Right
+                && e.Key != Key.RightShift && e.Key != Key.Tab && e.Key != Key.Escape)
             {
                 if (str.Length > 20 && textbox.SelectedText.Length < 1)
                 {
-                    // Every space in the name is removed when the limit is hit.
-                    textbox.Text = textbox.Text.Replace(" ", "");
+                    // A name past the limit is cut back to its first 20 characters.
+                    textbox.Text = textbox.Text.Substring(0, 20);
                     e.Handled = true;
                     MessageBox.Show(MultilingualOperation.GetTransText("Only 20 characters can be entered."));
                 }

@@ -173,8 +173,9 @@ namespace BWcalculator
                     string[] falseMessage = new string[5] { MultilingualOperation.GetTransText("Enter bitrate between"), GetResolutionInfo((int)Streamming._02).CBRRange.min.ToString(), "-",
                         GetResolutionInfo((int)Streamming._02).CBRRange.max.ToString(), " (kbps)" };
                     MessageBox.Show(string.Concat(falseMessage));
-                    // Streams two and three revert to the tested VBR value taken from whatever the
-                    // shared selected* fields currently hold.
+                    // Streams two and three revert to the tested VBR value of their own settings,
+                    // loaded first into the shared selected* fields.
+                    StreamingBandwidthData(dbManager.StreamingTwo);
                     txtBox.Text = GetFrameRateInfo().TestedVBRKbps.ToString();
                 }
                 dbManager.StreamingTwo.Bitrate = txtBox.Text.ToString();
@@ -188,6 +189,7 @@ namespace BWcalculator
                     string[] falseMessage = new string[5] { MultilingualOperation.GetTransText("Enter bitrate between"), GetResolutionInfo((int)Streamming._03).CBRRange.min.ToString(), "-",
                         GetResolutionInfo((int)Streamming._03).CBRRange.max.ToString(), " (kbps)" };
                     MessageBox.Show(string.Concat(falseMessage));
+                    StreamingBandwidthData(dbManager.StreamingThree);
                     txtBox.Text = GetFrameRateInfo().TestedVBRKbps.ToString();
 
                 }
@@ -2040,8 +2042,8 @@ namespace BWcalculator
         }
 
         /// <summary>
-        /// The camera name handlers are not detached here, so SetCameraNameControl adds another
-        /// copy each time SetStreammingEventControl runs.
+        /// The camera name handlers are detached here too, so SetCameraNameControl does not add
+        /// another copy each time SetStreammingEventControl runs.
         /// </summary>
         public void SetStreammingEventDisabledControl()
         {
@@ -2058,6 +2060,9 @@ namespace BWcalculator
             txtBIT01.PreviewLostKeyboardFocus -= txtBIT_PreviewLostKeyboardFocus;
             txtBIT02.PreviewLostKeyboardFocus -= txtBIT_PreviewLostKeyboardFocus;
             txtBIT03.PreviewLostKeyboardFocus -= txtBIT_PreviewLostKeyboardFocus;
+
+            txtCameraName.PreviewKeyDown -= TxtCameraName_PreviewKeyDown;
+            txtCameraName.PreviewLostKeyboardFocus -= TxtCameraName_PreviewLostKeyboardFocus;
         }
         public void SetStreamming01EventControl()
         {

@@ -47,8 +47,9 @@ namespace BWcalculator
         void txtSpinValue_TextChanged(object sender, RoutedEventArgs e)
         {
             // TryParse writes 0 into numValue when it fails, so bad text is replaced by "0", which
-            // raises TextChanged once more with valid text.
-            if (!int.TryParse(this.txtSpinValue.Text, out numValue))
+            // raises TextChanged once more with valid text. An empty box is left empty while the
+            // user types a new number; focus loss resets it.
+            if (!int.TryParse(this.txtSpinValue.Text, out numValue) && this.txtSpinValue.Text.Length > 0)
                 this.txtSpinValue.Text = numValue.ToString();
         }
 
@@ -85,6 +86,12 @@ namespace BWcalculator
                     tbox.Text = "1";
                     numValue = 1;
                 }
+                if (temp > 9999)
+                {
+                    MessageBox.Show(MultilingualOperation.GetTransText("You can enter up to 9999"));
+                    tbox.Text = "9999";
+                    numValue = 9999;
+                }
             }
             else
             {
@@ -114,6 +121,8 @@ namespace BWcalculator
                     MessageBox.Show(MultilingualOperation.GetTransText("Enter positive number only."));
                     tbox.Text = "1";
                     numValue = 1;
+                    // The key is not applied to the text that has just been reset to 1.
+                    e.Handled = true;
                 }
                 if (fTemp > 9999)
                 {

@@ -51,12 +51,26 @@ namespace BWcalculator.Tests
             db.UpdateTable(new List<string> { "@name", "@storage", "@index" }, new List<object> { "PTZ-5000S", 9.25f, 5 },
                 "UPDATE tblSaveBWData SET CameraName = @name, StorageSize = @storage WHERE IndexCount = @index",
                 new List<int> { 2 }, new List<int> { 1 });
+            // The update's parameters stay on the shared command; the next insert binds its own.
+            db.InsertTable(SavedRow("7", "BOX-2000"), insert, FloatIndexes);
             table = db.SelectTable("SELECT * FROM tblSaveBWData WHERE IndexCount = 5");
+            List<object> inserted = db.SelectTable("SELECT * FROM tblSaveBWData WHERE IndexCount = 7");
             db.EndDB();
+
+            // Started from its own folder, the working database and the saved copy are one file.
+            Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
+            db.OrgFilename = "store_test.prj";
+            db.SavedDB();
+            db.OrgFilename = "BWDB_test8.prj";
+            long savedLength = new FileInfo(copy).Length;
             File.Delete(copy);
 
             Assert.Equal("PTZ-5000S", table[1]);
             Assert.Equal(9.25f, table[6]);
+            Assert.Equal(27, inserted.Count);
+            Assert.Equal("BOX-2000", inserted[1]);
+            Assert.Equal(1.5f, inserted[3]);
+            Assert.True(savedLength > 0);
         }
     }
 }
