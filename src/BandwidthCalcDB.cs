@@ -1,6 +1,3 @@
-using System.Data.SQLite;
-using System.Data;
-
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -49,8 +46,6 @@ namespace BWcalculator
             // The working database is resolved against the executable folder, while OrgFilename
             // stays relative to the current directory.
             DBFileName = System.IO.Path.Combine(new string[] { System.Windows.Forms.Application.StartupPath + @"\" + OrgFilename  });
-            string srcPath = OrgFilename;
-            var srcFile = new FileInfo(srcPath);
         }
         public string OrgFilename = "BWDB_test8.prj";
         public string DBFileName = "BWDB_test8.prj";
@@ -87,11 +82,11 @@ namespace BWcalculator
             SQLite3Cmd = SQLite3Con.CreateCommand();
         }
 
-        string ap;
+        string category;
         public String modelCategory
         {
-            get { return ap; }
-            set { ap = value; }
+            get { return category; }
+            set { category = value; }
         } // Property
         
         /// <summary>
@@ -325,25 +320,22 @@ namespace BWcalculator
 
                 if (isInt == true)
                 {
-                    int num = (int)param;
                     SQLite3Cmd.Parameters[index].ParameterName = paramNameList[index];
-                    SQLite3Cmd.Parameters[index++].Value = num;
+                    SQLite3Cmd.Parameters[index++].Value = (int)param;
                 }
                 else if (isFloat == true)
                 {
-                    float num = (float)param;
                     SQLite3Cmd.Parameters[index].ParameterName = paramNameList[index];
-                    SQLite3Cmd.Parameters[index++].Value = num;
+                    SQLite3Cmd.Parameters[index++].Value = (float)param;
                 }
                 else
                 {
-                    string Value = (string)param;
                     SQLite3Cmd.Parameters[index].ParameterName = paramNameList[index];
-                    SQLite3Cmd.Parameters[index++].Value = Value;
+                    SQLite3Cmd.Parameters[index++].Value = (string)param;
                 }
             }
 
-            int Result = SQLite3Cmd.ExecuteNonQuery();
+            SQLite3Cmd.ExecuteNonQuery();
         }
 
 
@@ -356,7 +348,7 @@ namespace BWcalculator
             // Parameters left over from the previous command are not cleared here.
             SQLite3Cmd.CommandText = query;
 
-            int Result = SQLite3Cmd.ExecuteNonQuery();
+            SQLite3Cmd.ExecuteNonQuery();
         }
 
 
@@ -394,17 +386,15 @@ namespace BWcalculator
 
                 if (isFloat == true)
                 {
-                    float num = (float)param;
-                    SQLite3Cmd.Parameters[index++].Value = num;
+                    SQLite3Cmd.Parameters[index++].Value = (float)param;
                 }
                 else
                 {
-                    string Value = (string)param;
-                    SQLite3Cmd.Parameters[index++].Value = Value;
+                    SQLite3Cmd.Parameters[index++].Value = (string)param;
                 }
             }
 
-            int Result = SQLite3Cmd.ExecuteNonQuery();
+            SQLite3Cmd.ExecuteNonQuery();
         }
 
 
