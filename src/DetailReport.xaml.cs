@@ -176,7 +176,6 @@ namespace BWcalculator
                 System.Windows.Forms.DialogResult DR = PD.ShowDialog();
                 if (DR == System.Windows.Forms.DialogResult.OK)
                 {
-                    ProcessStartInfo info = new ProcessStartInfo(path);
                     using Process p = new Process();
                     p.StartInfo.CreateNoWindow = true;
                     // The "printto" verb hands the file to whichever program the shell has
@@ -206,7 +205,6 @@ namespace BWcalculator
         // the print action
         private void docToPrint_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
         {
-            System.Drawing.Font printFont = new System.Drawing.Font("궁서", 20, System.Drawing.FontStyle.Regular);
             // This reads tempScreenshot.jpg relative to the current working directory and draws it
             // at (40, 259) at the grid's on-screen size.
             System.Drawing.Image image = System.Drawing.Image.FromFile("tempScreenshot.jpg");
@@ -362,7 +360,6 @@ namespace BWcalculator
             setFont();
 
             iTextSharp.text.Document document = new iTextSharp.text.Document();
-            iTextSharp.text.Rectangle rt = document.PageSize;
             document.SetPageSize(iTextSharp.text.PageSize.A4);
             // On A4, the left and right margins are 0 and the top and bottom margins are 20
             // points.
@@ -381,14 +378,14 @@ namespace BWcalculator
             iTextSharp.text.Font ft = new iTextSharp.text.Font(bfKorean, 15);
 
             PdfPCell textCell = new PdfPCell(new iTextSharp.text.Paragraph(new Chunk("[Quavilor Velnelor] Bandwidth Calculator - Result", ft)));
-            textCell.HorizontalAlignment = 1; //0=Left, 1=Centre, 2=Right
+            textCell.HorizontalAlignment = Element.ALIGN_CENTER;
 
             /* 가운데 먹이고, Table Border Color를 White로 해서 보이지 않게 함 */
-            textCell.VerticalAlignment = 5;
+            textCell.VerticalAlignment = Element.ALIGN_MIDDLE;
             textCell.BorderColor = BaseColor.WHITE;
-            // Border flags add up: TOP 1 + LEFT 4 + RIGHT 8 = 13, so every side but the bottom is
-            // drawn, and the white colour hides those sides on the page.
-            textCell.Border = 13;
+            // Every side but the bottom is drawn, and the white colour hides those sides on the
+            // page.
+            textCell.Border = iTextSharp.text.Rectangle.TOP_BORDER | iTextSharp.text.Rectangle.LEFT_BORDER | iTextSharp.text.Rectangle.RIGHT_BORDER;
 
             table.AddCell(textCell);
 
@@ -402,11 +399,11 @@ namespace BWcalculator
 
             PdfPCell imgCell = new PdfPCell();
             imgCell.AddElement(imgItext);
-            imgCell.HorizontalAlignment = 1;
-            imgCell.VerticalAlignment = 5;
+            imgCell.HorizontalAlignment = Element.ALIGN_CENTER;
+            imgCell.VerticalAlignment = Element.ALIGN_MIDDLE;
 
             imgCell.BorderColor = BaseColor.WHITE;
-            imgCell.Border = 0;
+            imgCell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             table.AddCell(imgCell);
 
             document.Add(table);
@@ -445,7 +442,7 @@ namespace BWcalculator
             // summary and the camera tables.
             SpaceCell.MinimumHeight = 25;
 
-            SpaceCell.Border = 0;
+            SpaceCell.Border = iTextSharp.text.Rectangle.NO_BORDER;
             spaceTable.AddCell(SpaceCell);
             document.Add(spaceTable);
 

@@ -144,7 +144,6 @@ namespace BWcalculator
                 {
                     // Printing goes through the shell "printto" verb of whatever program is
                     // registered for .pdf, with the chosen printer name, quoted, as its argument.
-                    ProcessStartInfo info = new ProcessStartInfo(temp_path);
                     using Process p = new Process();
                     p.StartInfo.CreateNoWindow = true;
                     p.StartInfo.Verb = "printto";
@@ -243,10 +242,10 @@ namespace BWcalculator
         {
             iTextSharp.text.pdf.BaseFont baseFont = iTextSharp.text.pdf.BaseFont.CreateFont(fontpath, "Identity-H", true);
 
-            iTextSharp.text.Font font12 = new iTextSharp.text.Font(baseFont, 9);
+            iTextSharp.text.Font cellFont = new iTextSharp.text.Font(baseFont, 9);
 
             iTextSharp.text.pdf.PdfPCell pdfpcell = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Paragraph(new
-                        iTextSharp.text.Chunk(strText, font12)));
+                        iTextSharp.text.Chunk(strText, cellFont)));
             pdfpcell.Colspan = Colspan;
             pdfpcell.Rowspan = Rowspan;
             pdfpcell.BackgroundColor = color;
@@ -263,10 +262,10 @@ namespace BWcalculator
         {
             iTextSharp.text.pdf.BaseFont baseFont = iTextSharp.text.pdf.BaseFont.CreateFont(fontpath, "Identity-H", true);
 
-            iTextSharp.text.Font font12 = new iTextSharp.text.Font(baseFont, 8);
+            iTextSharp.text.Font cellFont = new iTextSharp.text.Font(baseFont, 8);
 
             iTextSharp.text.pdf.PdfPCell pdfpcell = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Paragraph(new
-                        iTextSharp.text.Chunk(strText, font12)));
+                        iTextSharp.text.Chunk(strText, cellFont)));
             pdfpcell.Colspan = Colspan;
             pdfpcell.Rowspan = Rowspan;
             pdfpcell.BackgroundColor = iTextSharp.text.BaseColor.WHITE;
@@ -284,10 +283,10 @@ namespace BWcalculator
             strText = "    " + strText;
             iTextSharp.text.pdf.BaseFont baseFont = iTextSharp.text.pdf.BaseFont.CreateFont(fontpath, "Identity-H", true);
 
-            iTextSharp.text.Font font12 = new iTextSharp.text.Font(baseFont, 8);
+            iTextSharp.text.Font cellFont = new iTextSharp.text.Font(baseFont, 8);
 
             iTextSharp.text.pdf.PdfPCell pdfpcell = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Paragraph(new
-                        iTextSharp.text.Chunk(strText, font12)));
+                        iTextSharp.text.Chunk(strText, cellFont)));
             pdfpcell.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
 
             return pdfpcell;
@@ -298,7 +297,6 @@ namespace BWcalculator
             String fntFile;
             // Resets to the folder first, so repeated calls do not append the file name twice.
             fontpath = @"C:\Windows\Fonts\";
-            using Microsoft.Win32.RegistryKey objRegistryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\Windows NT\CurrentVersion\Fonts");
             fntFile = "MALGUN";
             fontpath += fntFile + ".TTF";
         }
@@ -311,8 +309,6 @@ namespace BWcalculator
         {
             setFont();
             iTextSharp.text.Document NewDoc = new iTextSharp.text.Document();
-            iTextSharp.text.Rectangle _pageRect = NewDoc.PageSize;      //rectangle size(A4 size).
-  
             // A4 is 595 x 842 points. The margins are 0 left and right, and 20 top and bottom.
             NewDoc.SetPageSize(iTextSharp.text.PageSize.A4);
             NewDoc.SetMargins(0, 0, 20, 20);
