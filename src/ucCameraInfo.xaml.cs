@@ -65,11 +65,11 @@ namespace BWcalculator
             _03 = 3
         }
 
-        private BandwidthInfoRepository an;
+        private BandwidthInfoRepository bandwidthDB;
         public BandwidthInfoRepository BandwidthDB
         {
-            get { return an; }
-            set { an = value; }
+            get { return bandwidthDB; }
+            set { bandwidthDB = value; }
         }
 
         public BandwidthDBManager dbManager;
@@ -156,9 +156,8 @@ namespace BWcalculator
                     bitrate > GetResolutionInfo((int)Streamming._01).CBRRange.max)
                 {
 
-                    string[] falseMessage = new string[5] { MultilingualOperation.GetTransText("Enter bitrate between"), GetResolutionInfo((int)Streamming._01).CBRRange.min.ToString(), "-",
-                        GetResolutionInfo((int)Streamming._01).CBRRange.max.ToString(), " (kbps)" };
-                    MessageBox.Show(string.Concat(falseMessage));
+                    MessageBox.Show(MultilingualOperation.GetTransText("Enter bitrate between") + GetResolutionInfo((int)Streamming._01).CBRRange.min.ToString() + "-"
+                        + GetResolutionInfo((int)Streamming._01).CBRRange.max.ToString() + " (kbps)");
 
                     // For stream one an invalid entry reverts to the last stored bitrate.
                     txtBox.Text = dbManager.StreamingOne.Bitrate;
@@ -170,9 +169,8 @@ namespace BWcalculator
                 if (bitrate < GetResolutionInfo((int)Streamming._02).CBRRange.min ||
                    bitrate > GetResolutionInfo((int)Streamming._02).CBRRange.max)
                 {
-                    string[] falseMessage = new string[5] { MultilingualOperation.GetTransText("Enter bitrate between"), GetResolutionInfo((int)Streamming._02).CBRRange.min.ToString(), "-",
-                        GetResolutionInfo((int)Streamming._02).CBRRange.max.ToString(), " (kbps)" };
-                    MessageBox.Show(string.Concat(falseMessage));
+                    MessageBox.Show(MultilingualOperation.GetTransText("Enter bitrate between") + GetResolutionInfo((int)Streamming._02).CBRRange.min.ToString() + "-"
+                        + GetResolutionInfo((int)Streamming._02).CBRRange.max.ToString() + " (kbps)");
                     // Streams two and three revert to the tested VBR value of their own settings,
                     // loaded first into the shared selected* fields.
                     StreamingBandwidthData(dbManager.StreamingTwo);
@@ -186,9 +184,8 @@ namespace BWcalculator
                 if (bitrate < GetResolutionInfo((int)Streamming._03).CBRRange.min ||
                     bitrate > GetResolutionInfo((int)Streamming._03).CBRRange.max)
                 {
-                    string[] falseMessage = new string[5] { MultilingualOperation.GetTransText("Enter bitrate between"), GetResolutionInfo((int)Streamming._03).CBRRange.min.ToString(), "-",
-                        GetResolutionInfo((int)Streamming._03).CBRRange.max.ToString(), " (kbps)" };
-                    MessageBox.Show(string.Concat(falseMessage));
+                    MessageBox.Show(MultilingualOperation.GetTransText("Enter bitrate between") + GetResolutionInfo((int)Streamming._03).CBRRange.min.ToString() + "-"
+                        + GetResolutionInfo((int)Streamming._03).CBRRange.max.ToString() + " (kbps)");
                     StreamingBandwidthData(dbManager.StreamingThree);
                     txtBox.Text = GetFrameRateInfo().TestedVBRKbps.ToString();
 
@@ -768,9 +765,7 @@ namespace BWcalculator
         /// </summary>
         public BandwidthBaseInfo GetBandwidthBaseInfo()
         {
-            BandwidthBaseInfo r_bandwidthBaseInfo = null;
-            r_bandwidthBaseInfo = BandwidthDB.GetBandwidthModelInfo(dbManager.CameraType);
-            return r_bandwidthBaseInfo;
+            return BandwidthDB.GetBandwidthModelInfo(dbManager.CameraType);
         }
         /// <summary>
         /// Returns null when the current scene activity has no entry, because TryGetValue is used
@@ -828,11 +823,7 @@ namespace BWcalculator
         /// </summary>
         public VideoFrameRateInfo GetFrameRateInfo()
         {
-            VideoFrameRateInfo r_videoFrameRateInfo = null;
-
-            r_videoFrameRateInfo = GetBandwidthBaseInfo().ComplexList[selectedvideo].CodecList[selectedcodec].ResolutionList[selectedvideoResolution].FrameRateList[selectedframerate];
-
-            return r_videoFrameRateInfo;
+            return GetBandwidthBaseInfo().ComplexList[selectedvideo].CodecList[selectedcodec].ResolutionList[selectedvideoResolution].FrameRateList[selectedframerate];
         }
 
         /// <summary>
@@ -2031,7 +2022,7 @@ namespace BWcalculator
         public void SetStreammingEventControl()
         {
             //camera
-            conboBoxVideoComplex.SelectionChanged += conboBoxVideoComplex_SelectionChanged; ;
+            conboBoxVideoComplex.SelectionChanged += conboBoxVideoComplex_SelectionChanged;
             EventFrequency.SelectionChanged += ComboBoxEvent_SelectionChanged;
             SetStreamming01EventControl();
             SetStreamming02EventControl();
@@ -2048,7 +2039,7 @@ namespace BWcalculator
         public void SetStreammingEventDisabledControl()
         {
             //camera
-            conboBoxVideoComplex.SelectionChanged -= conboBoxVideoComplex_SelectionChanged; ;
+            conboBoxVideoComplex.SelectionChanged -= conboBoxVideoComplex_SelectionChanged;
             EventFrequency.SelectionChanged -= ComboBoxEvent_SelectionChanged;
             SetStreamming01EventControlDisabled();
             SetStreamming02EventControlDisabled();
@@ -2313,7 +2304,7 @@ namespace BWcalculator
             int eventrecording = 0;
             int noRecording = 0;
 
-            for (int i = 1; i < 25; i++)
+            for (int i = 1; i < (int)RECORDINGRANGE.TOTAL; i++)
             {
                 if (dbManager.RecordingUITable[i] == (int)UISTATE.Event)
                 {
@@ -2341,7 +2332,7 @@ namespace BWcalculator
         private int RecordingEventPlusRange(int recording)
         {
             if (recording >= (int)RECORDINGRANGE.ZERO && recording < (int)RECORDINGRANGE.MAX)
-                return recording = recording + 1;
+                return recording + 1;
             else return recording;
         }
 
