@@ -183,7 +183,6 @@ namespace BWcalculator
             float live = bandwidthDBManager.getliveBandwidth();
             float rec = bandwidthDBManager.getRecBandwidth();
             float network = bandwidthDBManager.getNetworkBandwidth();
-            float full = bandwidthDBManager.getFullBandwidth();
 
             txtCamQty.Text = bandwidthDBManager.CameraNum.ToString();
             txtLiveBW.Text = live.ToString("N2") + " Mbit/s";

@@ -30,7 +30,7 @@ namespace BWcalculator
             base.OnInitialized(e);
 
 
-            this.BtnChangeprojectname.Click += button1_Click;
+            this.BtnChangeprojectname.Click += BtnChangeprojectname_Click;
             // PreviewKeyDown runs before the TextBox inserts the character, so setting Handled
             // below blocks that key.
             this.txtEditProjectName.PreviewKeyDown += txtEditProjectName_KeyDown;
@@ -77,7 +77,7 @@ namespace BWcalculator
             }
         }
 
-        private void button1_Click(object sender, RoutedEventArgs e)
+        private void BtnChangeprojectname_Click(object sender, RoutedEventArgs e)
         {
             this.BtnChangeprojectname.Visibility = Visibility.Hidden;
             this.txtEditProjectName.Visibility = Visibility.Visible;

@@ -39,7 +39,7 @@ namespace BWcalculator
         {
             Max_36.Text = MultilingualOperation.GetTransText("Max 36");
             Max_288.Text = MultilingualOperation.GetTransText("Max 288");
-            per_media_gateway.Text = MultilingualOperation.GetTransText("per Media Gateway"); ;
+            per_media_gateway.Text = MultilingualOperation.GetTransText("per Media Gateway");
             Maximun_number_of_NVR.Text = MultilingualOperation.GetTransText("Maximum number of NVR");
             Maximun_number_of_Cameras.Text = MultilingualOperation.GetTransText("Maximum number of Cameras");            
         }
